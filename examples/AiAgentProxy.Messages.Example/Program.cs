@@ -1,8 +1,8 @@
+using System.Collections.Immutable;
 using System.Threading.Channels;
 using AiAgentProxy.Messages;
 using AiAgentProxy.Messages.CommandResults;
 using AiAgentProxy.Messages.Commands;
-using FunctionalCollections;
 
 var inbox = Channel.CreateUnbounded<IAiAgentProxyMessage>();
 var answered = new SemaphoreSlim(0);
@@ -46,7 +46,7 @@ static async Task RunProxyStandIn(ChannelReader<IAiAgentProxyMessage> inbox)
             case InitializeCommand initialize:
                 sessions[$"s{++count}"] = (initialize.Credentials.ModelName, null);
                 var held = sessions.Select(s => new Session { SessionId = s.Key, Title = s.Value.Title });
-                await initialize.OnSuccess!(new InitializeResult { Sessions = new FList<Session>(held) });
+                await initialize.OnSuccess!(new InitializeResult { Sessions = held.ToImmutableList() });
                 break;
             case CreateNewSessionCommand create:
                 var id = $"s{++count}";

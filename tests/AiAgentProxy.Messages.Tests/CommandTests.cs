@@ -1,7 +1,7 @@
+using System.Collections.Immutable;
 using System.Threading.Channels;
 using AiAgentProxy.Messages.CommandResults;
 using AiAgentProxy.Messages.Commands;
-using FunctionalCollections;
 using Xunit;
 
 namespace AiAgentProxy.Messages.Tests;
@@ -24,8 +24,7 @@ public sealed class CommandTests
             new() { SessionId = "1", Title = command.Credentials.ModelName },
             new() { SessionId = "2", Title = command.Credentials.Provider! },
         };
-        await command.OnSuccess!(new InitializeResult { Sessions = new FList<Session>(sessions) });
-        sessions.Clear();
+        await command.OnSuccess!(new InitializeResult { Sessions = sessions.ToImmutableList() });
 
         Assert.Equal(["gpt-4", "OpenAI"], answer!.Sessions.Select(s => s.Title));
     }

@@ -1,4 +1,4 @@
-using FunctionalCollections;
+using System.Collections.Immutable;
 
 namespace AiAgentProxy.Messages.CommandResults;
 
@@ -11,5 +11,5 @@ public sealed class InitializeResult
     /// <summary>
     /// Gets the immutable list of sessions created during initialization.
     /// </summary>
-    public required FList<Session> Sessions { get; init; }
+    public required ImmutableList<Session> Sessions { get; init; }
 }
